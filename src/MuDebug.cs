@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class MuDebug : MonoBehaviour
+{
+
+    public GameObject DebugText;
+    public GameObject Porjectile;
+
+	    // Use this for initialization
+	    void Start ()
+	    {
+	
+	    }
+	
+	    // Update is called once per frame
+	    void Update ()
+	    {
+        string aaa;
+        // Writes the projectile's vertical speed to the UI text each frame; needs both references
+        // assigned in the inspector.
+        Vector3 velocity = Porjectile.GetComponent<Rigidbody>().velocity;
+	        aaa = velocity.y.ToString();
+        DebugText.GetComponent<UnityEngine.UI.Text>().text = aaa;
+	    }
+}
