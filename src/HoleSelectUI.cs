@@ -21,7 +21,7 @@ public class HoleSelectUI : MonoBehaviour {
 	  if(Application.loadedLevelName == "Course2"){
 	   // Course 2 hole 1 opens only after Course 1's last entry (index 17) has a score, so that
 	   // course is taken as 18 holes.
-	   if(courseArray[17] > 0){
+	   if(ParameterMa.courseAr1[17] > 0){
 	    GetComponent<Button>().interactable = true;
 	   }
 	   else{

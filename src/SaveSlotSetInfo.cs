@@ -24,9 +24,8 @@ public class SaveSlotSetInfo : MonoBehaviour
 	}
 
 	private void SaveSlotSet(int a_num){
-		// The existence check uses "save" but the loads use "Save", so both must refer to the same
-		// file on the running platform.
-		if (ES2.Exists("save" + a_num))
+		// The existence check and the loads name the same file, "Save" + the slot number.
+		if (ES2.Exists("Save" + a_num))
 		
 		{
 			transform.Find("SaveTimeText").GetComponent<UnityEngine.UI.Text>().text = ES2.Load<string>("Save" + a_num + "?tag=savetime") ;

@@ -11,7 +11,7 @@ public class iTween : MonoBehaviour
     public enum LoopType { none, pingPong }
 
     bool rotate;
-    Vector3 from, to;
+    Vector3 from, to, destination;
     float time, elapsed;
     EaseType easeType;
     LoopType loopType;
@@ -35,20 +35,28 @@ public class iTween : MonoBehaviour
             Destroy(tween);
     }
 
-    /// <summary>A missing axis keeps its value; a new tween of the same kind replaces the running one.</summary>
+    /// <summary>
+    /// A missing axis keeps its value. A new tween of the same kind replaces the running one, but
+    /// where it is the same tween again (as a script that asks for it every frame), that one goes on.
+    /// </summary>
     static void Launch(GameObject target, bool rotate, Hashtable args)
     {
+        var from = rotate ? target.transform.eulerAngles : target.transform.position;
+        var to = new Vector3(Axis(args, "x", from.x), Axis(args, "y", from.y), Axis(args, "z", from.z));
+        float time = Convert.ToSingle(args["time"] ?? 1f);
         foreach (var running in target.GetComponents<iTween>())
         {
-            if (running.rotate == rotate) Destroy(running);
+            if (running.rotate != rotate) continue;
+            if (running.destination == to && running.time == time) return;
+            Destroy(running);
         }
         var tween = target.AddComponent<iTween>();
         tween.rotate = rotate;
-        tween.from = rotate ? target.transform.eulerAngles : target.transform.position;
-        tween.to = new Vector3(Axis(args, "x", tween.from.x), Axis(args, "y", tween.from.y), Axis(args, "z", tween.from.z));
+        tween.from = from;
+        tween.to = tween.destination = to;
+        tween.time = time;
         if (rotate)
             tween.to = tween.from + new Vector3(Turn(tween.from.x, tween.to.x), Turn(tween.from.y, tween.to.y), Turn(tween.from.z, tween.to.z));
-        tween.time = Convert.ToSingle(args["time"] ?? 1f);
         tween.easeType = args["easetype"] is EaseType easeType ? easeType : EaseType.linear;
         tween.loopType = args["looptype"] is LoopType loopType ? loopType : LoopType.none;
     }

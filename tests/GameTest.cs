@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +27,22 @@ public abstract class GameTest : IDisposable
         PersistentAudioSettings.MusicVolume = PersistentAudioSettings.MixerVolume = 1;
         Console.SetOut(log);
     }
+
+    /// <summary>Starts the game as the host does, then runs the host's commands.</summary>
+    protected void Play(params string[] commands)
+    {
+        Host.Start();
+        Run(commands);
+    }
+
+    protected void Run(params string[] commands)
+    {
+        foreach (var command in commands) Host.Execute(command);
+    }
+
+    protected static T Get<T>(string name) => Engine.Objects.First(o => o.name == name).GetComponent<T>();
+
+    protected static GameObject Object(string name) => Engine.Objects.First(o => o.name == name);
 
     public void Dispose()
     {

@@ -1,0 +1,116 @@
+// The host: does Unity's part for the game. It sets the engine's scene builder, loads "Title", then
+// takes one command a line from standard input, as a player's input, until quit or the end of input.
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Host
+{
+    public static void Main()
+    {
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        Start();
+        for (string line; !Engine.QuitRequested && (line = Console.ReadLine()) != null;)
+        {
+            if (line.Trim() == "quit") break;
+            Execute(line);
+        }
+    }
+
+    public static void Start()
+    {
+        Engine.SceneBuilder = Scenes.Builder;
+        Load("Title");
+    }
+
+    public static void Execute(string line)
+    {
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
+        string argument = words.Length > 1 ? string.Join(" ", words.Skip(1)) : null;
+        switch (words[0])
+        {
+            case "wait" when float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
+                for (int frame = 0; frame < Math.Round(seconds * 60); frame++) Engine.Step();
+                break;
+            case "mouse":
+                Engine.MouseHeld = true;
+                Engine.Step();
+                Engine.MouseHeld = false;
+                break;
+            case "click" when Usable<Button>(argument) is Button button:
+                button.onClick.Invoke();
+                Engine.Step();
+                break;
+            case "slide" when words.Length == 3 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float value)
+                && Usable<Slider>(words[1]) is Slider slider:
+                slider.value = value;
+                Engine.Step();
+                break;
+            case "load" when argument != null && Scenes.Builder(argument) != null:
+                Load(argument);
+                break;
+            case "screen":
+                Screen();
+                break;
+            case "show" when Named(argument) is GameObject gameObject:
+                Show(gameObject);
+                break;
+            case "click" or "slide" or "show":
+                break;
+            default:
+                Console.WriteLine($"unknown: {line}");
+                break;
+        }
+    }
+
+    static void Load(string scene)
+    {
+        Application.LoadLevel(scene);
+        Engine.LoadPending();
+    }
+
+    static GameObject Named(string name)
+    {
+        var gameObject = Engine.Objects.FirstOrDefault(o => o.name == name);
+        if (gameObject == null) Console.WriteLine($"no object named {name}");
+        return gameObject;
+    }
+
+    /// <summary>The control on the named object, where the player can use it; else says why not.</summary>
+    static T Usable<T>(string name) where T : Selectable
+    {
+        var control = Engine.Objects.Where(o => o.name == name).Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
+        if (control == null) Console.WriteLine($"no {typeof(T).Name.ToLower()} named {name}");
+        else if (!control.gameObject.activeInHierarchy) Console.WriteLine($"{name} is not active");
+        else if (!control.interactable) Console.WriteLine($"{name} is not interactable");
+        else return control;
+        return null;
+    }
+
+    /// <summary>What the player sees: each active text, button, slider and image.</summary>
+    static void Screen()
+    {
+        Console.WriteLine("scene " + Application.loadedLevelName);
+        foreach (var gameObject in Engine.Objects.Where(o => o.activeInHierarchy))
+        {
+            var text = gameObject.GetComponent<Text>();
+            var button = gameObject.GetComponent<Button>();
+            var slider = gameObject.GetComponent<Slider>();
+            var image = gameObject.GetComponent<Image>();
+            if (text != null && text.enabled) Console.WriteLine($"text {gameObject.name} \"{text.text}\" {text.color}");
+            if (button != null) Console.WriteLine($"button {gameObject.name} {(button.interactable ? "interactable" : "not interactable")} {button.image?.color}");
+            else if (slider != null) Console.WriteLine($"slider {gameObject.name} {slider.value} ({slider.minValue} to {slider.maxValue})");
+            else if (image != null) Console.WriteLine($"image {gameObject.name} {image.color}");
+        }
+    }
+
+    static void Show(GameObject gameObject)
+    {
+        var body = gameObject.GetComponent<Rigidbody>();
+        Console.WriteLine($"{gameObject.name} {(gameObject.activeInHierarchy ? "active" : "inactive")} position {gameObject.transform.position}"
+            + $" rotation {gameObject.transform.eulerAngles}" + (body == null ? "" : $" velocity {body.velocity}"));
+    }
+}
