@@ -1,6 +1,7 @@
 // The host's hole scenes, "Hole1_N", "Hole2_N" and "HoleEX_N": one layout for all 18 holes of each
 // course. The cannon stands at x 0 facing right; along the way lie a raised block on the layer
-// "Platform", sand, water and the goal, with out-of-bounds walls at both ends.
+// "Platform", sand, water and the goal, with out-of-bounds walls at both ends, and to its left the
+// gimmicks.
 using System;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -149,5 +150,41 @@ public static partial class Scenes
         end.CharaGameOver = Make("CharaGameOver", panel, active: false);
         var tutorial = Make("TutorialCanvas");
         Press("EndTutorial", tutorial, tutorial.AddComponent<Tutorial>().EndTutorial);
+        Gimmicks(scriptMa, projectile);
+    }
+
+    /// <summary>
+    /// To the left of the cannon, on the paths of the bombard's normal shell at angle 22.5: the block
+    /// with propellant 0, the ammo item with 1, the bounce block with 2; the wind at angle 45 with 4.
+    /// </summary>
+    static void Gimmicks(GameObject scriptMa, GameObject projectile)
+    {
+        var ammoItem = Box("AmmoItem", -13, 2.2f, 1.5f, 1.5f, trigger: true);
+        ammoItem.AddComponent<AmmoPlus>().scriptMa = scriptMa;
+        Make("AmmoGra", ammoItem, -13, 2.2f);
+        Make("ExplosionMobile", ammoItem, -13, 2.2f, false);
+
+        var boundBlock = Box("BoundBlock", -22, 1.1f, 2, 2, "Bounce Block");
+        boundBlock.AddComponent<BoundBlock>().rotateSpeed = 90;
+        boundBlock.AddComponent<ParticleSystem>();
+
+        var block = Box("Block", -9.5f, 0, 2, 2);
+        block.AddComponent<RigidbodyBlockDestroy>();
+        block.AddComponent<Rigidbody>();
+        block.AddComponent<MeshRenderer>();
+        Make("ExplosionMobile", block, -9.5f, 0, false);
+
+        var wind = Box("Wind", -26, 14, 16, 12, trigger: true).AddComponent<Wind>();
+        wind.velocity = new Vector3(10, 0, 0);
+        wind.coefficient = 0.5f;
+
+        var moving = Box("MoveObject", -42, 0.5f, 2, 2).AddComponent<MoveObject>();
+        moving.y = 3;
+        moving.time = 2;
+        Make("ItemShell", null, -6, 6).AddComponent<ItemShellRotation>();
+
+        var debug = Label("DebugText").AddComponent<MuDebug>();
+        debug.DebugText = debug.gameObject;
+        debug.Porjectile = projectile;
     }
 }

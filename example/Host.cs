@@ -1,6 +1,7 @@
 // The host: does Unity's part for the game. It sets the engine's scene builder, loads "Title", then
 // takes one command a line from standard input, as a player's input, until quit or the end of input.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -55,6 +56,9 @@ public static class Host
             case "screen":
                 Screen();
                 break;
+            case "terrain":
+                TerrainExample();
+                break;
             case "show" when Named(argument) is GameObject gameObject:
                 Show(gameObject);
                 break;
@@ -105,6 +109,40 @@ public static class Host
             else if (slider != null) Console.WriteLine($"slider {gameObject.name} {slider.value} ({slider.minValue} to {slider.maxValue})");
             else if (image != null) Console.WriteLine($"image {gameObject.name} {image.color}");
         }
+    }
+
+    /// <summary>
+    /// TerrainTexturing.GenerateTexture on a small terrain that rises along x: a base layer, a top
+    /// layer by height and a slope layer by angle. Prints the weights at a few points and the colours.
+    /// </summary>
+    static void TerrainExample()
+    {
+        var data = new TerrainData { heightmapResolution = 5, alphamapResolution = 5, size = new Vector3(40, 10, 40) };
+        var heights = new float[5, 5];
+        for (int y = 0; y < 5; y++)
+            for (int x = 0; x < 5; x++)
+                heights[y, x] = x / 4f;
+        data.SetHeights(0, 0, heights);
+        var terrain = new GameObject("Terrain");
+        terrain.AddComponent<Terrain>().terrainData = data;
+        TTexture Layer(int index, Color color, params Keyframe[] keys) => new TTexture
+        {
+            texture = new Texture2D(4, 4), color = color, index = index, tilesize = new Vector2(10, 10),
+            heightCurve = new AnimationCurve(keys), angleCurve = new AnimationCurve(keys),
+        };
+        var layers = new List<TTexture>
+        {
+            Layer(0, new Color(0.3f, 0.6f, 0.2f, 1), new Keyframe(0, 1), new Keyframe(1, 1)),
+            Layer(0, new Color(0.9f, 0.9f, 0.9f, 1), new Keyframe(0.5f, 0), new Keyframe(1, 1)),
+            Layer(1, new Color(0.5f, 0.4f, 0.3f, 1), new Keyframe(0, 0), new Keyframe(0.5f, 1)),
+        };
+        TerrainTexturing.GenerateTexture(layers);
+        var weights = data.GetAlphamaps(0, 0, 5, 5);
+        foreach (int x in new[] { 0, 2, 3, 4 })
+            Console.WriteLine($"weights at x {x}, height {data.GetHeight(x, 0)}: base {weights[0, x, 0]:0.###;-0.###;0} top {weights[0, x, 1]:0.###;-0.###;0} slope {weights[0, x, 2]:0.###;-0.###;0}");
+        for (int i = 0; i < layers.Count; i++)
+            Console.WriteLine($"_Color{i} {Shader.GetGlobalColor("_Color" + i)}");
+        UnityEngine.Object.Destroy(terrain);
     }
 
     static void Show(GameObject gameObject)
