@@ -149,6 +149,18 @@ public class HoleTests : GameTest
     }
 
     [Fact]
+    public void AGoalNeverLowersTheBestScore()
+    {
+        ParameterMa.courseArEX[0] = 4;
+        SysJWD.Save();
+        Aim("HoleEX_1");
+        Run("slide propellantAmountSlider 3", "click Kettei", "wait 3");
+        Assert.Equal("Score 3", Get<Text>("EndText").text);
+        SysJWD.Load();
+        Assert.Equal(4, ParameterMa.courseArEX[0]);
+    }
+
+    [Fact]
     public void LastShellAtRestOutsideTheGoalIsGameOver()
     {
         Aim("Hole2_1");
