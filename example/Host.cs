@@ -41,12 +41,13 @@ public static class Host
                 Engine.Step();
                 Engine.MouseHeld = false;
                 break;
-            case "click" when Usable<Button>(argument) is Button button:
+            case "click":
+                if (Usable<Button>(argument) is not Button button) break;
                 button.onClick.Invoke();
                 Engine.Step();
                 break;
-            case "slide" when words.Length == 3 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float value)
-                && Usable<Slider>(words[1]) is Slider slider:
+            case "slide" when words.Length == 3 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float value):
+                if (Usable<Slider>(words[1]) is not Slider slider) break;
                 slider.value = value;
                 Engine.Step();
                 break;
@@ -59,10 +60,8 @@ public static class Host
             case "terrain":
                 TerrainExample();
                 break;
-            case "show" when Named(argument) is GameObject gameObject:
-                Show(gameObject);
-                break;
-            case "click" or "slide" or "show":
+            case "show":
+                if (Named(argument) is GameObject gameObject) Show(gameObject);
                 break;
             default:
                 Console.WriteLine($"unknown: {line}");

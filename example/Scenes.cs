@@ -26,10 +26,10 @@ public static partial class Scenes
         return gameObject;
     }
 
-    static GameObject Label(string name, GameObject parent = null, string text = "")
+    static GameObject Label(string name, GameObject parent = null)
     {
         var gameObject = Make(name, parent);
-        gameObject.AddComponent<Text>().text = text;
+        gameObject.AddComponent<Text>();
         return gameObject;
     }
 
