@@ -37,7 +37,7 @@ public static partial class Scenes
 
         // Hole 1 of each course is played with the bombard and the normal shell alone.
         var stage = Make("StageSetting").AddComponent<StageSetting>();
-        stage.startAmmo = 3;
+        stage.startAmmo = 5;
         stage.ScriptMa = scriptMa;
         stage.BGMName = "stage_bgm" + course;
         stage.bombard = stage.normal = true;

@@ -16,7 +16,7 @@ public class GimmickTests : GameTest
     {
         FireLeft(1);
         Run("wait 1.5");
-        Assert.Equal(3, ParameterMa.ammo);
+        Assert.Equal(5, ParameterMa.ammo);
         Assert.Single(log.ToString().Split('\n'), l => l.StartsWith("sound fp_TOW2hitSE"));
         Assert.False(Child("AmmoItem", "AmmoGra").activeSelf);
         Assert.True(Child("AmmoItem", "ExplosionMobile").activeSelf);

@@ -18,7 +18,7 @@ public class HoleTests : GameTest
     public void HoleStartsWithItsSettingsAPanToTheGoalAndBackThenAiming()
     {
         Play("load Hole1_1", "wait 3.3");
-        Assert.Equal(3, ParameterMa.ammo);
+        Assert.Equal(5, ParameterMa.ammo);
         Assert.False(Get<Button>("howitzer").interactable || Get<Button>("gomA").interactable);
         Assert.True(Get<Button>("bombard").interactable && Get<Button>("normalA").interactable);
         Near(32.5f, Position("Main Camera").x);
@@ -72,7 +72,7 @@ public class HoleTests : GameTest
     {
         Aim();
         Run("click mortar", "click roketA", "click Kettei");
-        Assert.Equal(2, ParameterMa.ammo);
+        Assert.Equal(4, ParameterMa.ammo);
         Assert.EndsWith("sound FireSE/fp_TOW2 volume 1", log.ToString().Trim());
         var body = Get<Rigidbody>("Projectile");
         Assert.Equal((2f, 1000f, "RoketBall Physic Material"), (body.mass, body.angularDrag, Get<Collider>("Projectile").material.name));
@@ -81,7 +81,7 @@ public class HoleTests : GameTest
         Near(speed * MathF.Cos(75 * MathF.PI / 180), body.velocity.x);
         Assert.False(Object("buttonOya").activeSelf);
         Assert.True(Object("GunCamera").activeSelf);
-        Assert.Equal("弾数2", Get<Text>("AmmoText").text);
+        Assert.Equal("弾数4", Get<Text>("AmmoText").text);
         Run("click MenuButton");
         var shell = Position("Projectile");
         Assert.Equal($"X{(int)shell.x}  Y{(int)shell.y}", Get<Text>("XYText").text);
@@ -104,8 +104,6 @@ public class HoleTests : GameTest
         Assert.True(Object("buttonOya").activeSelf);
         Run("slide propellantAmountSlider 1", "click Kettei", "wait 2");
         Assert.Contains("water-throw-stone2_soundeffect-lab", log.ToString());
-        Run("wait 2");
-        Assert.EndsWith("music radioactive_m volume 1", log.ToString().Trim());
     }
 
     [Fact]
@@ -127,7 +125,7 @@ public class HoleTests : GameTest
         Run("wait 2");
         Assert.Equal(new Vector3(0, 1.87f, 0), Position("Projectile"));
         Assert.True(Object("buttonOya").activeSelf);
-        Assert.Equal(2, ParameterMa.ammo);
+        Assert.Equal(4, ParameterMa.ammo);
     }
 
     [Fact]
@@ -135,37 +133,44 @@ public class HoleTests : GameTest
     {
         Aim("Hole1_1");
         Run("slide propellantAmountSlider 3", "click Kettei", "wait 3");
-        Assert.Equal("Score 3", Get<Text>("EndText").text);
-        Assert.True(Object("CharaSil").activeSelf && Object("EndPanel").activeSelf);
-        Assert.False(Object("InputCanvas").activeSelf || Object("CharaGold").activeSelf);
-        Assert.Contains("sound bomb3_fp_SE volume 1\nmusic fanfa_tipe_poreyukio volume 1\nsave", log.ToString().Replace("\r", ""));
+        Assert.Equal("Score 5", Get<Text>("EndText").text);
+        Assert.True(Object("CharaGold").activeSelf && Object("EndPanel").activeSelf);
+        Assert.False(Object("InputCanvas").activeSelf || Object("CharaSil").activeSelf);
+        Assert.Contains("sound bomb3_fp_SE volume 1\nmusic sf_rub,shake,crush volume 1\nsave", log.ToString().Replace("\r", ""));
         ParameterMa.courseAr1[0] = 0;
         SysJWD.Load();
-        Assert.Equal(3, ParameterMa.courseAr1[0]);
+        Assert.Equal(5, ParameterMa.courseAr1[0]);
         Run("mouse", "wait 0.1");
         Assert.Equal("Course1", Application.loadedLevelName);
-        Assert.Equal("Score3", Object("1").transform.Find("ScoreText").GetComponent<Text>().text);
+        Assert.Equal("Score5", Object("1").transform.Find("ScoreText").GetComponent<Text>().text);
+        Assert.True(Object("1").transform.Find("Trophy1").gameObject.activeSelf);
         Assert.True(Get<Button>("2").interactable);
     }
 
     [Fact]
     public void AGoalNeverLowersTheBestScore()
     {
-        ParameterMa.courseArEX[0] = 4;
+        ParameterMa.courseArEX[0] = 5;
         SysJWD.Save();
         Aim("HoleEX_1");
-        Run("slide propellantAmountSlider 3", "click Kettei", "wait 3");
-        Assert.Equal("Score 3", Get<Text>("EndText").text);
+        // A miss moves the cannon to 6.16, from where propellant 2 reaches the goal.
+        Run("slide propellantAmountSlider 0", "click Kettei", "wait 4", "slide propellantAmountSlider 2", "click Kettei", "wait 3");
+        Assert.Equal("Score 4", Get<Text>("EndText").text);
+        Assert.True(Object("CharaSil").activeSelf);
         SysJWD.Load();
-        Assert.Equal(4, ParameterMa.courseArEX[0]);
+        Assert.Equal(5, ParameterMa.courseArEX[0]);
     }
 
     [Fact]
     public void LastShellAtRestOutsideTheGoalIsGameOver()
     {
         Aim("Hole2_1");
-        foreach (var propellant in new[] { 0, 0, 0 })
-            Run($"slide propellantAmountSlider {propellant}", "click Kettei", "wait 4");
+        // Shots to the right and to the left in turn land at 6.16 and -4, short of the goal.
+        for (int shot = 1; shot <= 5; shot++)
+        {
+            Run(shot % 2 == 1 ? "click rightButton" : "click leftButton", "slide propellantAmountSlider 0", "click Kettei", "wait 4");
+            Assert.Equal(shot == 4, log.ToString().TrimEnd().EndsWith("music radioactive_m volume 1"));
+        }
         Assert.Equal("Game Over", Get<Text>("EndText").text);
         Assert.True(Object("CharaGameOver").activeSelf);
         Assert.Contains("music poreyukio_end", log.ToString());
@@ -184,7 +189,7 @@ public class HoleTests : GameTest
         Run("click Resume");
         Assert.Equal(2, Time.timeScale);
         Run("click Kettei", "wait 0.2", "click MenuButton", "click Retry", "wait 0.1");
-        Assert.Equal((3, 2f), (ParameterMa.ammo, Time.timeScale));
+        Assert.Equal((5, 2f), (ParameterMa.ammo, Time.timeScale));
         Assert.Equal("HoleEX_4", Application.loadedLevelName);
         Run("mouse", "wait 0.1", "click MenuButton", "click ToTitle", "wait 0.1");
         Assert.Equal(("CourseEX", 1f), (Application.loadedLevelName, Time.timeScale));
