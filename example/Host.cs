@@ -75,11 +75,14 @@ public static class Host
         Engine.LoadPending();
     }
 
-    static GameObject Named(string name)
+    /// <summary>The first object with the path's first name, then each child by its name, as Transform.Find takes one.</summary>
+    static GameObject Named(string path)
     {
-        var gameObject = Engine.Objects.FirstOrDefault(o => o.name == name);
-        if (gameObject == null) Console.WriteLine($"no object named {name}");
-        return gameObject;
+        var names = path?.Split('/') ?? new string[1];
+        var transform = Engine.Objects.FirstOrDefault(o => o.name == names[0])?.transform;
+        foreach (var name in names.Skip(1)) transform = transform?.Find(name);
+        if (transform == null) Console.WriteLine($"no object named {path}");
+        return transform?.gameObject;
     }
 
     /// <summary>The control on the named object, where the player can use it; else says why not.</summary>
@@ -147,7 +150,8 @@ public static class Host
     static void Show(GameObject gameObject)
     {
         var body = gameObject.GetComponent<Rigidbody>();
-        Console.WriteLine($"{gameObject.name} {(gameObject.activeInHierarchy ? "active" : "inactive")} position {gameObject.transform.position}"
+        string hidden = gameObject.GetComponents<Renderer>().Any(r => !r.enabled) ? " hidden" : "";
+        Console.WriteLine($"{gameObject.name} {(gameObject.activeInHierarchy ? "active" : "inactive")}{hidden} position {gameObject.transform.position}"
             + $" rotation {gameObject.transform.eulerAngles}" + (body == null ? "" : $" velocity {body.velocity}"));
     }
 }
