@@ -44,6 +44,8 @@ public abstract class GameTest : IDisposable
 
     protected static GameObject Object(string name) => Engine.Objects.First(o => o.name == name);
 
+    protected static GameObject Child(string parent, string name) => Object(parent).transform.Find(name).gameObject;
+
     public void Dispose()
     {
         Console.SetOut(console);

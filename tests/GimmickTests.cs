@@ -9,8 +9,6 @@ public class GimmickTests : GameTest
     void FireLeft(int propellant, string angle = "22.5") =>
         Play("load Hole1_2", "wait 0.1", "mouse", "wait 0.1", "click leftButton", $"slide propellantAmountSlider {propellant}", $"slide AngleSlider {angle}", "click Kettei");
 
-    static GameObject Child(string parent, string name) => Object(parent).transform.Find(name).gameObject;
-
     [Fact]
     public void AmmoItemGivesOneShellOnce()
     {

@@ -142,8 +142,8 @@ public class HoleTests : GameTest
         Assert.Equal(5, ParameterMa.courseAr1[0]);
         Run("mouse", "wait 0.1");
         Assert.Equal("Course1", Application.loadedLevelName);
-        Assert.Equal("Score5", Object("1").transform.Find("ScoreText").GetComponent<Text>().text);
-        Assert.True(Object("1").transform.Find("Trophy1").gameObject.activeSelf);
+        Assert.Equal("Score5", Child("1", "ScoreText").GetComponent<Text>().text);
+        Assert.True(Child("1", "Trophy1").activeSelf);
         Assert.True(Get<Button>("2").interactable);
     }
 
