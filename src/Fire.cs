@@ -13,6 +13,7 @@ public class Fire : MonoBehaviour {
 	LineRenderer lineRenderer;
 	
 	bool fire;
+	bool panBack;
 	float timer;
 	float aDtimer;
 	float stopTimer;
@@ -56,8 +57,8 @@ public class Fire : MonoBehaviour {
 	    Camera.main.transform.position = new Vector3(transform.position.x,transform.position.y + 5,-40);
 	   }
 	   else{
-	    // The first pan goes to the goal over 3 s; after 3.5 s it pans back, and at 6.5 s control
-	    // passes on.
+	    // The first pan goes to the goal over 3 s; after 3.5 s one pan goes back, and at 6.5 s
+	    // control passes on.
 	    if(timer == 0){
 		iTween.MoveTo(Camera.main.gameObject,iTween.Hash("x",goal.transform.position.x,"y",goal.transform.position.y+5,"z",-40,"time",3f,"easetype",iTween.EaseType.easeInSine));
 	    }
@@ -66,7 +67,8 @@ public class Fire : MonoBehaviour {
 	       timer = 0;
 		   SysJWD.MainPhase = 2;
 		 }
-		 else{
+		 else if(!panBack){
+		  panBack = true;
 	  	  iTween.MoveTo(Camera.main.gameObject,iTween.Hash("x",transform.position.x,"y",transform.position.y+5,"z",-40,"time",3f,"easetype",iTween.EaseType.easeInSine));
 		 }
 	    }

@@ -11,7 +11,7 @@ public class iTween : MonoBehaviour
     public enum LoopType { none, pingPong }
 
     bool rotate;
-    Vector3 from, to, destination;
+    Vector3 from, to;
     float time, elapsed;
     EaseType easeType;
     LoopType loopType;
@@ -36,8 +36,7 @@ public class iTween : MonoBehaviour
     }
 
     /// <summary>
-    /// A missing axis keeps its value. A new tween of the same kind replaces the running one, but
-    /// where it is the same tween again (as a script that asks for it every frame), that one goes on.
+    /// A missing axis keeps its value. A new tween of the same kind replaces the running one.
     /// </summary>
     static void Launch(GameObject target, bool rotate, Hashtable args)
     {
@@ -45,15 +44,11 @@ public class iTween : MonoBehaviour
         var to = new Vector3(Axis(args, "x", from.x), Axis(args, "y", from.y), Axis(args, "z", from.z));
         float time = Convert.ToSingle(args["time"] ?? 1f);
         foreach (var running in target.GetComponents<iTween>())
-        {
-            if (running.rotate != rotate) continue;
-            if (running.destination == to && running.time == time) return;
-            Destroy(running);
-        }
+            if (running.rotate == rotate) Destroy(running);
         var tween = target.AddComponent<iTween>();
         tween.rotate = rotate;
         tween.from = from;
-        tween.to = tween.destination = to;
+        tween.to = to;
         tween.time = time;
         if (rotate)
             tween.to = tween.from + new Vector3(Turn(tween.from.x, tween.to.x), Turn(tween.from.y, tween.to.y), Turn(tween.from.z, tween.to.z));

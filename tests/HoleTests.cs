@@ -23,7 +23,7 @@ public class HoleTests : GameTest
         Assert.True(Get<Button>("bombard").interactable && Get<Button>("normalA").interactable);
         Near(32.5f, Position("Main Camera").x);
         Assert.False(Object("buttonOya").activeSelf);
-        Run("wait 4");
+        Run("wait 3.3");
         Near(0, Position("Main Camera").x);
         Assert.True(Object("buttonOya").activeSelf);
         Assert.Contains("music stage_bgm1 volume 1", log.ToString());
