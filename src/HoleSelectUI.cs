@@ -38,8 +38,8 @@ public class HoleSelectUI : MonoBehaviour {
 	  transform.FindChild("ScoreText").gameObject.SetActive(false);
 	 }
 	 if(Application.loadedLevelName == "CourseEX"){
-	  transform.FindChild("NeedText").GetComponent<Text>().text = "×" + (holenum*2);
-	  // EX holes open on trophy count, holenum*6; the label shows holenum*2.
+	  transform.FindChild("NeedText").GetComponent<Text>().text = "×" + (holenum*6);
+	  // EX holes open on trophy count, holenum*6, the count that the label shows.
 	  if(holenum * 6 <= ParameterMa.trophyCount){
 	   GetComponent<Button>().interactable = true;
 	   transform.FindChild("NeedText").gameObject.SetActive(false);
