@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class LoadAuidoMasterScene : MonoBehaviour {
 
@@ -12,8 +13,9 @@ public class LoadAuidoMasterScene : MonoBehaviour {
 	 }
     }
 
-	void Start () {
-     // Runs in Start, after the additive load in Awake has taken effect.
+	IEnumerator Start () {
+     // The additive load asked for in Awake takes effect at the end of the frame, so this waits one.
+     yield return null;
      DontDestroyOnLoad(GameObject.Find("MasterAudio"));
      DontDestroyOnLoad(GameObject.Find("PlaylistController"));
 	}

@@ -13,8 +13,8 @@ namespace UnityEngine
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void LoadLevel(string name) => Engine.pendingLevel = name;
 
-        /// <summary>Builds the scene at once beside the loaded one, destroying nothing.</summary>
-        public static void LoadLevelAdditive(string name) => Engine.SceneBuilder(name)?.Invoke();
+        /// <summary>Takes effect at the end of the frame: the scene is built beside the loaded one, destroying nothing.</summary>
+        public static void LoadLevelAdditive(string name) => Engine.additiveLevels.Add(name);
 
         public static void Quit()
         {

@@ -1,6 +1,7 @@
 // The host's part of the engine stand-in: what Unity's player does around the scripts. The host sets
 // the scene builder, holds the mouse and runs frames; each frame calls the scripts' messages by name.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -11,6 +12,8 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static string pendingLevel;
+        internal static readonly List<string> additiveLevels = new List<string>();
+        static readonly List<(MonoBehaviour, IEnumerator)> routines = new List<(MonoBehaviour, IEnumerator)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         /// <summary>Gives the builder of a scene by its name, or null where there is no such scene.</summary>
@@ -22,12 +25,14 @@ namespace UnityEngine
         public static IReadOnlyList<GameObject> Objects => objects;
 
         /// <summary>
-        /// One frame of 1/60 s times Time.timeScale: Awake, Start, Update, then FixedUpdate and the
-        /// physics once for each whole step of game speed, then a pending scene load.
+        /// One frame of 1/60 s times Time.timeScale: Awake, Start, Update, each Start that is a
+        /// coroutine on from its last frame's yield, then FixedUpdate and the physics once for each
+        /// whole step of game speed, then the pending scene loads.
         /// </summary>
         public static void Step()
         {
             Time.deltaTime = Time.timeScale / 60f;
+            var waiting = routines.ToList();
             for (var fresh = Live().Where(b => !b.awoken).ToList(); fresh.Count > 0; fresh = Live().Where(b => !b.awoken).ToList())
             {
                 foreach (var behaviour in fresh)
@@ -43,6 +48,10 @@ namespace UnityEngine
                 Call(behaviour, "Start");
             }
             Run("Update");
+            foreach (var (behaviour, routine) in waiting)
+            {
+                if (!Alive(behaviour) || !routine.MoveNext()) routines.Remove((behaviour, routine));
+            }
             int steps = (int)Math.Ceiling(Time.timeScale);
             for (int i = 0; i < steps; i++)
             {
@@ -52,17 +61,25 @@ namespace UnityEngine
             LoadPending();
         }
 
-        /// <summary>Destroys every object that DontDestroyOnLoad did not keep, then builds the scene.</summary>
+        /// <summary>
+        /// Destroys every object that DontDestroyOnLoad did not keep and builds the scene, then builds
+        /// the scenes loaded additively beside it.
+        /// </summary>
         public static void LoadPending()
         {
             var name = pendingLevel;
+            var additive = additiveLevels.ToList();
             pendingLevel = null;
+            additiveLevels.Clear();
             var build = name == null ? null : SceneBuilder(name);
-            if (build == null) return;
-            foreach (var gameObject in objects.Where(o => !Kept(o)).ToList())
-                Object.Destroy(gameObject);
-            Application.loadedLevelName = name;
-            build();
+            if (build != null)
+            {
+                foreach (var gameObject in objects.Where(o => !Kept(o)).ToList())
+                    Object.Destroy(gameObject);
+                Application.loadedLevelName = name;
+                build();
+            }
+            additive.ForEach(level => SceneBuilder(level)?.Invoke());
         }
 
         /// <summary>Destroys every object, kept or not, and sets the engine's state back.</summary>
@@ -70,6 +87,8 @@ namespace UnityEngine
         {
             objects.ToList().ForEach(Object.Destroy);
             pendingLevel = null;
+            additiveLevels.Clear();
+            routines.Clear();
             MouseHeld = QuitRequested = false;
             Time.timeScale = 1;
             Application.loadedLevelName = "";
@@ -105,7 +124,8 @@ namespace UnityEngine
             if (method == null) return;
             try
             {
-                method.Invoke(behaviour, method.GetParameters().Length == 0 ? null : new[] { argument });
+                if (method.Invoke(behaviour, method.GetParameters().Length == 0 ? null : new[] { argument }) is IEnumerator routine && routine.MoveNext())
+                    routines.Add((behaviour, routine));
             }
             catch (TargetInvocationException e)
             {
