@@ -46,12 +46,14 @@ public class TerrainTexturing
         {
             for (float x=0; x < terrainData.alphamapWidth; x++)
             {
-                var height = terrainData.GetHeight((int)y, (int)x);
+                // The heightmap may have another resolution than the alphamap, so both are read at
+                // the texel's place from 0 to 1.
+                var height = terrainData.GetHeight((int)(y * terrainData.heightmapWidth / terrainData.alphamapHeight), (int)(x * terrainData.heightmapHeight / terrainData.alphamapWidth));
                  // Dividing height by terrain height and steepness by 90 degrees gives both curves
                  // inputs in 0..1.
                  var normalisedHeight  = height/th;
-                var xx = y / terrainData.heightmapWidth;
-                var yy = x / terrainData.heightmapHeight;
+                var xx = y / terrainData.alphamapHeight;
+                var yy = x / terrainData.alphamapWidth;
                 var sdepth = terrainData.GetSteepness(xx,yy);
                 var steep = sdepth/90;
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -89,5 +90,18 @@ public class GimmickTests : GameTest
         Assert.Contains("weights at x 4, height 10: base 0 top 0.688 slope 0.312", lines);
         Assert.Contains("_Color1 RGBA(0.900, 0.900, 0.900, 1.000)", lines);
         Assert.Null(Terrain.activeTerrain);
+    }
+
+    [Fact]
+    public void GenerateTextureReadsTheHeightUnderEachTexelWhenTheResolutionsDiffer()
+    {
+        var data = new TerrainData { heightmapResolution = 5, alphamapResolution = 3, size = new Vector3(40, 10, 40) };
+        var heights = new float[5, 5];
+        for (int x = 0; x < 5; x++) heights[0, x] = x / 4f;
+        data.SetHeights(0, 0, heights);
+        new GameObject("Terrain").AddComponent<Terrain>().terrainData = data;
+        var curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
+        TerrainTexturing.GenerateTexture(new List<TTexture> { new TTexture { index = 0, heightCurve = curve } });
+        Assert.Equal(0.75f, data.GetAlphamaps(0, 0, 3, 3)[0, 2, 0]);
     }
 }
