@@ -46,8 +46,8 @@ public class TerrainTexturing
         {
             for (float x=0; x < terrainData.alphamapWidth; x++)
             {
-                // The heightmap may have another resolution than the alphamap, so both are read at
-                // the texel's place from 0 to 1.
+                // The heightmap may have another resolution than the alphamap, so the height is read
+                // at the sample under this texel, and the slope below at its place from 0 to 1.
                 var height = terrainData.GetHeight((int)(y * terrainData.heightmapWidth / terrainData.alphamapHeight), (int)(x * terrainData.heightmapHeight / terrainData.alphamapWidth));
                  // Dividing height by terrain height and steepness by 90 degrees gives both curves
                  // inputs in 0..1.
