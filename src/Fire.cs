@@ -128,13 +128,13 @@ public class Fire : MonoBehaviour {
 	  }
 	   
 	  fireExplosion.SetActive(false);
-	  // Runs once per stop; the fade hides the move done in SC1, and after 1.5 s play returns to
-	  // phase 2.
+	  // Runs once per stop; the fade hides the move done in MoveCannonToShell, and after 1.5 s
+	  // play returns to phase 2.
 	  if(timer == 0){//移動前の暗転
 	   Fader.Instance
 	   .FadeIn(0.2f)
 	   .Pause(1.0f)
-	   .StartCoroutine(this,SC1())
+	   .StartCoroutine(this,MoveCannonToShell())
 	   .FadeOut(0.5f);
 	  }
 	  timer += Time.deltaTime;
@@ -204,7 +204,8 @@ public class Fire : MonoBehaviour {
 	  if(col.gameObject.CompareTag("Sand")){
 	   GetComponent<Rigidbody>().constraints =  RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezePositionZ;
       }
-      // Out of bounds is phase 7, and SC1 then puts the shell back under the old barrel.
+      // Out of bounds is phase 7, and MoveCannonToShell then puts the shell back under the old
+      // barrel.
       if(col.gameObject.CompareTag("OB")){//OB　打ち直し
        GetComponent<Rigidbody>().isKinematic = true;
 	   timer = 0;
@@ -259,7 +260,7 @@ public class Fire : MonoBehaviour {
 	/// If a platform edge is within 4 units on one side only, the shell is moved up to 2+2 units
 	/// away so the barrel fits; with platforms on both sides it stays put.
 	/// </summary>
-	public IEnumerator SC1(){
+	public IEnumerator MoveCannonToShell(){
       RaycastHit hit;
       if(Physics.Raycast(transform.position,Vector3.right,out hit,4f, 1 << LayerMask.NameToLayer("Platform")) &
 	   Physics.Raycast(transform.position,Vector3.left,out hit,4f, 1 << LayerMask.NameToLayer("Platform"))){
@@ -298,9 +299,9 @@ public class Fire : MonoBehaviour {
 	    yield break;
 	}
 	
-	public void LineRendererAndTrajectoryPredictor(bool bo){
-      trajectoryPredictor.enabled = bo;
-      lineRenderer.enabled = bo;
+	public void LineRendererAndTrajectoryPredictor(bool show){
+      trajectoryPredictor.enabled = show;
+      lineRenderer.enabled = show;
 	}
 
 	/// <summary>
