@@ -10,7 +10,7 @@ public class SysJWD : MonoBehaviour
 	public static float MainPhase;
 
 	//暗号化
-	public static string encyst = "&encrypt=true&password=YOUR_PASSWORD_HERE";
+	public static string encryption = "&encrypt=true&password=YOUR_PASSWORD_HERE";
 
 	//スコアのロード
     public static void Load()
@@ -22,11 +22,10 @@ public class SysJWD : MonoBehaviour
 
 		if(ES2.Exists(savefile))
         {
-			ParameterMa.courseAr1 = ES2.LoadArray<int>(savefile + "?tag=course1" + encyst);
-			ParameterMa.courseAr1 = ES2.LoadArray<int>(savefile + "?tag=course1" + encyst);
-			ParameterMa.courseAr2 = ES2.LoadArray<int>(savefile + "?tag=course2" + encyst);
-			ParameterMa.courseArEX = ES2.LoadArray<int>(savefile + "?tag=courseEX" + encyst);
-			ParameterMa.optionAr = ES2.LoadArray<int>(savefile + "?tag=option" + encyst);
+			ParameterMa.courseAr1 = ES2.LoadArray<int>(savefile + "?tag=course1" + encryption);
+			ParameterMa.courseAr2 = ES2.LoadArray<int>(savefile + "?tag=course2" + encryption);
+			ParameterMa.courseArEX = ES2.LoadArray<int>(savefile + "?tag=courseEX" + encryption);
+			ParameterMa.optionAr = ES2.LoadArray<int>(savefile + "?tag=option" + encryption);
 			
 			// The save time is written without the encryption parameters, so it is also read
 			// without them.
@@ -57,10 +56,10 @@ public class SysJWD : MonoBehaviour
 
 		string savefile = dirpath + "/savedata/save.mudata";
 		
-		ES2.Save<int>(ParameterMa.courseAr1, savefile + "?tag=course1" + encyst);
-		ES2.Save<int>(ParameterMa.courseAr2, savefile + "?tag=course2" + encyst);
-		ES2.Save<int>(ParameterMa.courseArEX, savefile + "?tag=courseEX" + encyst);
-		ES2.Save<int>(ParameterMa.optionAr, savefile + "?tag=option" + encyst);
+		ES2.Save<int>(ParameterMa.courseAr1, savefile + "?tag=course1" + encryption);
+		ES2.Save<int>(ParameterMa.courseAr2, savefile + "?tag=course2" + encryption);
+		ES2.Save<int>(ParameterMa.courseArEX, savefile + "?tag=courseEX" + encryption);
+		ES2.Save<int>(ParameterMa.optionAr, savefile + "?tag=option" + encryption);
 		
 		// Stored as local time text, for display only.
 		ES2.Save<string>(System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), savefile +"?tag=savetime");
