@@ -15,11 +15,9 @@ public class MuDebug : MonoBehaviour
 	    // Update is called once per frame
 	    void Update ()
 	    {
-        string aaa;
         // Writes the projectile's vertical speed to the UI text each frame; needs both references
         // assigned in the inspector.
         Vector3 velocity = Porjectile.GetComponent<Rigidbody>().velocity;
-	        aaa = velocity.y.ToString();
-        DebugText.GetComponent<UnityEngine.UI.Text>().text = aaa;
+        DebugText.GetComponent<UnityEngine.UI.Text>().text = velocity.y.ToString();
 	    }
 }
