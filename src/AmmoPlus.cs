@@ -25,8 +25,7 @@ public class AmmoPlus : MonoBehaviour
                 GetComponent<BoxCollider>().enabled = false;
                 // Both children must exist under these names, or .gameObject throws.
                 gameObject.transform.FindChild("AmmoGra").gameObject.SetActive(false);
-                GameObject ebm = gameObject.transform.FindChild("ExplosionMobile").gameObject;
-                ebm.SetActive(true);
+                gameObject.transform.FindChild("ExplosionMobile").gameObject.SetActive(true);
             }
         }
     }
