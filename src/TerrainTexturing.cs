@@ -54,8 +54,8 @@ public class TerrainTexturing
                  var normalisedHeight  = height/th;
                 var xx = y / terrainData.alphamapHeight;
                 var yy = x / terrainData.alphamapWidth;
-                var sdepth = terrainData.GetSteepness(xx,yy);
-                var steep = sdepth/90;
+                var steepness = terrainData.GetSteepness(xx,yy);
+                var steep = steepness/90;
 
                 for(int i = 0; i < terrainData.alphamapLayers; i++)
                 {
