@@ -533,8 +533,6 @@ public class UIMa : MonoBehaviour {
         BombardPlatform.SetActive(false);
         HowitzerBarrel.SetActive(false);
         HowitzerPlatform.SetActive(false);
-        HowitzerBarrel.SetActive(false);
-        HowitzerPlatform.SetActive(false);
         MortarBarrel.SetActive(false);
         MortarPlatform.SetActive(false);
         PAKBarrel.SetActive(false);
