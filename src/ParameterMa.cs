@@ -21,7 +21,7 @@ public class ParameterMa : MonoBehaviour
     public static Vector3 fireSpot;
 
     /// <summary>
-    /// One score per course, 18 courses per set; TrophyCount and TotalScore read these arrays.
+    /// One score per hole, 18 holes per course; TrophyCount and TotalScore read these arrays.
     /// </summary>
     public static int[] courseAr1 = new int[18];
 
@@ -175,8 +175,8 @@ public class ParameterMa : MonoBehaviour
     }
 
     /// <summary>
-    /// Each course score gives 3 trophies at 5 or more, 2 at 3 or 4, 1 at 1 or 2, and none at 0 or
-    /// below; EX courses are not counted.
+    /// Each hole's score gives 3 trophies at 5 or more, 2 at 3 or 4, 1 at 1 or 2, and none at 0 or
+    /// below; the EX course is not counted.
     /// </summary>
     public static void TrophyCount()
     {
@@ -217,7 +217,7 @@ public class ParameterMa : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike trophies, this sums every set including EX, so negative scores would lower the total.
+    /// Unlike trophies, this sums every course including EX, so negative scores would lower the total.
     /// </summary>
     public static int TotalScore()
     {
